@@ -85,7 +85,9 @@ public class pauseMenu : MonoBehaviour {
 			}
 			else
 			{
-				pauseIsGame=false;}
+				// Closes the overlay as play does: its closing clip hides it.
+				pauseIsGame=false;
+				anim.SetBool("is_pause",false);}
 		}
 
 
