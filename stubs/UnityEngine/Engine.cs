@@ -95,7 +95,7 @@ namespace UnityEngine
 				if (d.Item2)
 				{
 					Console.WriteLine("destroyed " + d.Item2.name);
-					Remove(d.Item2);
+					Remove((GameObject)d.Item2);
 				}
 			}
 			if (pendingLevel != null)
@@ -128,8 +128,9 @@ namespace UnityEngine
 					BoxCollider2D a = all[i], b = all[j];
 					if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && a.Overlaps(b))
 					{
-						now.Add(Tuple.Create<Collider2D, Collider2D>(a, b));
-						if (!contacts.Contains(Tuple.Create<Collider2D, Collider2D>(a, b)))
+						var pair = Tuple.Create<Collider2D, Collider2D>(a, b);
+						now.Add(pair);
+						if (!contacts.Contains(pair))
 						{
 							Send(a.gameObject, "OnTriggerEnter2D", b);
 							Send(b.gameObject, "OnTriggerEnter2D", a);
@@ -214,16 +215,9 @@ namespace UnityEngine
 			destroys.Add(Tuple.Create(time + t, obj));
 		}
 
-		static void Remove(Object obj)
+		static void Remove(GameObject o)
 		{
-			obj.destroyed = true;
-			var o = obj as GameObject;
-			if (o == null)
-			{
-				var c = (Component)obj;
-				c.gameObject.components.Remove(c);
-				return;
-			}
+			o.destroyed = true;
 			objects.Remove(o);
 			foreach (var c in o.components)
 				c.destroyed = true;

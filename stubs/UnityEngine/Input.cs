@@ -57,12 +57,19 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static string path { get { return Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "playerprefs.txt"; } }
+		static string readPath;
+		static Dictionary<string, string[]> entries;
 
+		// The file is read once for each path; every Set writes it through.
 		static Dictionary<string, string[]> Read()
 		{
-			if (!File.Exists(path))
-				return new Dictionary<string, string[]>();
-			return File.ReadAllLines(path).Select(l => l.Split('\t')).Where(p => p.Length == 3).ToDictionary(p => p[0], p => p);
+			if (readPath != path)
+			{
+				readPath = path;
+				entries = !File.Exists(path) ? new Dictionary<string, string[]>()
+					: File.ReadAllLines(path).Select(l => l.Split('\t')).Where(p => p.Length == 3).ToDictionary(p => p[0], p => p);
+			}
+			return entries;
 		}
 
 		static string Get(string key, string type)
