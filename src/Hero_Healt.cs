@@ -33,7 +33,7 @@ public class Hero_Healt : MonoBehaviour {
 			can1.enabled=true;
 			can2.enabled=false;
 			can3.enabled=false;			
-		}else if(hero_can==0){
+		}else if(hero_can<=0){
 			can1.enabled=false;
 			can2.enabled=false;
 			can3.enabled=false;

@@ -140,8 +140,7 @@ public class Menu : MonoBehaviour {
 		o_ana_kadar_acik_olan_bolum = PlayerPrefs.GetInt ("o_ana_kadar_acik_olan_bolum");
 		
 
-		// Progress below 20 opens only world 1, 20 to 29 adds world 2, above 30 opens all three;
-		// exactly 30 matches no branch and leaves every world closed.
+		// Progress below 20 opens only world 1, 20 to 29 adds world 2, 30 and above opens all three.
 		if (o_ana_kadar_acik_olan_bolum < 20) {
 			dunya1_open = true;
 			dunya2_open = false;
@@ -151,7 +150,7 @@ public class Menu : MonoBehaviour {
 			dunya1_open = true;
 			dunya2_open = true;
 			dunya3_open = false;
-		}else if (o_ana_kadar_acik_olan_bolum > 30) {
+		}else if (o_ana_kadar_acik_olan_bolum >= 30) {
 			dunya1_open = true;
 			dunya2_open = true;
 			dunya3_open = true;

@@ -80,7 +80,7 @@ public class pauseMenu : MonoBehaviour {
 			{
 				if(deathGame==false && endGame==false)
 				{
-					pauseIsGame=false;
+					pauseIsGame=true;
 				}
 			}
 			else

@@ -124,6 +124,17 @@ public class LevelTests : GameTest
 		Assert.Equal(3, Get<Hero_Healt>("hero").hero_can);
 	}
 
+	// Two swords that strike on the same frame take the last life and one more: still death.
+	[Fact]
+	public void TwoSwordsAtOnceOnTheLastLifeKill()
+	{
+		ToLevel();
+		Find("BuyukDusman").transform.position = Find("whitewalker").transform.position = new Vector3(30, 1, 0);
+		WalkTo(30);
+		Assert.Equal(-1, Get<Hero_Healt>("hero").hero_can);
+		Assert.True(Get<pauseMenu>("pauseMenu").deathGame);
+	}
+
 	[Fact]
 	public void EnemySwordRemovesItsOwnerAQuarterSecondLater()
 	{

@@ -95,5 +95,13 @@ public class MenuTests : GameTest
 		Run("tap bolum_3");
 		Assert.Equal(23, Engine.loadedLevel);
 		Assert.Equal(23, PlayerPrefs.GetInt("suankiBolum"));
+
+		// 30, the start of world 3, opens all three.
+		PlayerPrefs.SetInt("o_ana_kadar_acik_olan_bolum", 30);
+		Game.Start();
+		Run("tap play_button");
+		Assert.Equal("dunya_3T", Get<GUITexture>("dunya_3").texture.name);
+		Run("tap dunya_1");
+		Assert.True(Get<GUITexture>("bolum_1").enabled);
 	}
 }
