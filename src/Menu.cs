@@ -117,7 +117,6 @@ public class Menu : MonoBehaviour {
 		rekor_puani = PlayerPrefs.GetInt("kayitli_rekor");
 		play_text.guiText.text = PlayerPrefs.GetString("play");
 		alt_play_text.guiText.text = PlayerPrefs.GetString("play");
-		rekor_puani = rekor_puani;
 
 		if (rekor_puani == 0) {
 			rekor_text.guiText.text = PlayerPrefs.GetString("highScore");
