@@ -21,11 +21,11 @@ public class Buton_dokunus_efekti : MonoBehaviour {
 			// Several touches at once can each press a different button.
 			for(int i = 0; i < Input.touchCount; i++)
 			{
-				Touch BeforeTouch = Input.GetTouch(i);
-				if(sag.HitTest(BeforeTouch.position,Camera.main))k_sag=true;
-				if(sol.HitTest(BeforeTouch.position,Camera.main))k_sol=true;
-				if(sword.HitTest(BeforeTouch.position,Camera.main))k_sword=true;
-				if(zipla.HitTest(BeforeTouch.position,Camera.main))k_zipla=true;
+				Touch touch = Input.GetTouch(i);
+				if(sag.HitTest(touch.position,Camera.main))k_sag=true;
+				if(sol.HitTest(touch.position,Camera.main))k_sol=true;
+				if(sword.HitTest(touch.position,Camera.main))k_sword=true;
+				if(zipla.HitTest(touch.position,Camera.main))k_zipla=true;
 				
 			}
 		} 

@@ -335,9 +335,9 @@ public class pauseMenu : MonoBehaviour {
 	/// <summary>
 	/// Adds to the saved total rather than keeping a best score.
 	/// </summary>
-	void puaniEkle(int a)
+	void puaniEkle(int puan)
 	{
-		PlayerPrefs.SetInt("kayitli_rekor",PlayerPrefs.GetInt("kayitli_rekor") + a);
+		PlayerPrefs.SetInt("kayitli_rekor",PlayerPrefs.GetInt("kayitli_rekor") + puan);
 	}
 
 	void ClickSound()

@@ -36,14 +36,14 @@ public class scrol_back_Maker : MonoBehaviour {
 		{
 			// At most one tile is added per frame, each 19.195 units beyond the previous one.
 			varOlanClone=varOlanClone+1;
-			 GameObject a=Instantiate(clone_numune)as GameObject;
-			a.transform.parent=gameObject.transform;
-			a.transform.localPosition=transform.localPosition;
-			a.transform.localPosition=new Vector3(19.195f*varOlanClone,0,0);
+			 GameObject clone=Instantiate(clone_numune)as GameObject;
+			clone.transform.parent=gameObject.transform;
+			clone.transform.localPosition=transform.localPosition;
+			clone.transform.localPosition=new Vector3(19.195f*varOlanClone,0,0);
 			// Odd tiles are mirrored so neighbouring tiles join seamlessly.
 			if(varOlanClone%2>0)
 			{
-				a.transform.localScale=new Vector3(-1f*a.transform.localScale.x,a.transform.localScale.y,a.transform.localScale.z);
+				clone.transform.localScale=new Vector3(-1f*clone.transform.localScale.x,clone.transform.localScale.y,clone.transform.localScale.z);
 			}
 		}
 

@@ -213,14 +213,14 @@ public class selectLanguage : MonoBehaviour {
 	/// Argument order matches the fields: dead message, score prefix, next level, play, title, high
 	/// score.
 	/// </summary>
-	void yaziAta(string a,string b, string c, string d, string e,string f)
+	void yaziAta(string deadText,string scoreText, string nextLevelText, string playText, string titleText,string highScoreText)
 	{
-		youAreDead=a;
-		yourScore=b;
-		nextLevel=c;
-		play=d;
-		GameOfJon=e;
-		highScore=f;
+		youAreDead=deadText;
+		yourScore=scoreText;
+		nextLevel=nextLevelText;
+		play=playText;
+		GameOfJon=titleText;
+		highScore=highScoreText;
 
 
 	}
